@@ -1,0 +1,276 @@
+using System.IO;
+using Bitverse.Unity.Gui;
+using UnityEngine;
+
+public class MenuLogin : MonoBehaviour
+{
+	public BitControl menu_top;
+
+	public BitControl menu_login;
+
+	public BitControl menu_register;
+
+	public BitLabel info1;
+
+	public BitLabel info2;
+
+	public BitControl btn_girisYap;
+
+	public BitControl btn_kaydol;
+
+	public BitControl btn_giris;
+
+	public BitControl btn_bitir;
+
+	public BitControl log_eposta;
+
+	public BitControl log_sifre;
+
+	public BitControl reg_isim;
+
+	public BitControl reg_eposta;
+
+	public BitControl reg_sifre;
+
+	private TouchScreenKeyboard _keyboard1;
+
+	private TouchScreenKeyboard _keyboard2;
+
+	private TouchScreenKeyboard _keyboard3;
+
+	private TouchScreenKeyboard _keyboard4;
+
+	private TouchScreenKeyboard _keyboard5;
+
+	private void Start()
+	{
+		btn_girisYap.MouseClick += (btn_girisYap_click);
+		btn_kaydol.MouseClick += (btn_kaydol_click);
+		btn_giris.MouseClick += (btn_giris_click);
+		btn_bitir.MouseClick += (btn_bitir_click);
+		log_eposta.MouseEnter += (log_eposta_enter);
+		log_sifre.MouseEnter += (log_sifre_enter);
+		reg_isim.MouseEnter += (reg_isim_enter);
+		reg_eposta.MouseEnter += (reg_eposta_enter);
+		reg_sifre.MouseEnter += (reg_sifre_enter);
+		if (File.Exists(Application.persistentDataPath + "/wmusr.dat"))
+		{
+			string text = ReadUserInfo();
+			if (text != string.Empty)
+			{
+				string[] array = text.Split('^');
+				log_eposta.Text = array[0];
+				log_sifre.Text = array[1];
+			}
+		}
+		JQ.SetPosition(menu_top, "y", -45f);
+		btn_girisYap_click(null, default(MouseEventArgs));
+	}
+
+	private void Update()
+	{
+		if (_keyboard1 != null && _keyboard1.active)
+		{
+			log_eposta.Text = _keyboard1.text;
+		}
+		else
+		{
+			_keyboard1 = null;
+		}
+		if (_keyboard2 != null && _keyboard2.active)
+		{
+			log_sifre.Text = _keyboard2.text;
+		}
+		else
+		{
+			_keyboard2 = null;
+		}
+		if (_keyboard3 != null && _keyboard3.active)
+		{
+			reg_isim.Text = _keyboard3.text;
+		}
+		else
+		{
+			_keyboard3 = null;
+		}
+		if (_keyboard4 != null && _keyboard4.active)
+		{
+			reg_eposta.Text = _keyboard4.text;
+		}
+		else
+		{
+			_keyboard4 = null;
+		}
+		if (_keyboard5 != null && _keyboard5.active)
+		{
+			reg_sifre.Text = _keyboard5.text;
+		}
+		else
+		{
+			_keyboard5 = null;
+		}
+	}
+
+	private void btn_girisYap_click(object sender, MouseEventArgs e)
+	{
+		if (!(btn_girisYap.StyleName == "btn main sel"))
+		{
+			btn_girisYap.StyleName = "btn main sel";
+			btn_kaydol.StyleName = "btn main";
+			if (log_eposta.Text == string.Empty)
+			{
+				log_eposta.Text = "eposta";
+			}
+			if (log_sifre.Text == string.Empty)
+			{
+				log_sifre.Text = "00000";
+			}
+			JQ.Show(menu_login);
+			JQ.Hide(menu_register);
+			JQ.Fade(menu_login, 0.4f, 1f, 0.6f);
+		}
+	}
+
+	private void btn_kaydol_click(object sender, MouseEventArgs e)
+	{
+		if (!(btn_kaydol.StyleName == "btn main sel"))
+		{
+			btn_girisYap.StyleName = "btn main";
+			btn_kaydol.StyleName = "btn main sel";
+			if (reg_isim.Text == string.Empty)
+			{
+				reg_isim.Text = "isim";
+			}
+			if (reg_eposta.Text == string.Empty)
+			{
+				reg_eposta.Text = "eposta";
+			}
+			if (reg_sifre.Text == string.Empty)
+			{
+				reg_sifre.Text = "sifre";
+			}
+			JQ.Hide(menu_login);
+			JQ.Show(menu_register);
+			JQ.Fade(menu_register, 0.4f, 1f, 0.6f);
+		}
+	}
+
+	private void btn_giris_click(object sender, MouseEventArgs e)
+	{
+		Server.Initialize(log_eposta.Text, log_eposta.Text);
+		string text = log_eposta.Text.ToLower().Trim();
+		string text2 = log_sifre.Text;
+		if (text.Length > 5 && text2.Length > 5)
+		{
+			WWWForm wWWForm = new WWWForm();
+			wWWForm.AddField("__action", "app_login");
+			wWWForm.AddField("usc", "YOUR_APP_CODE");
+			wWWForm.AddField("eposta", text);
+			wWWForm.AddField("pwd", text2);
+			StartCoroutine(Server.Send("wsapp.ashx", wWWForm, DoLogin));
+		}
+		else
+		{
+			DoError("Hatalı giriş!");
+		}
+	}
+
+	private void btn_bitir_click(object sender, MouseEventArgs e)
+	{
+	}
+
+	private void log_eposta_enter(object sender, Vector2 e)
+	{
+		BitControl bitControl = sender as BitControl;
+		if (bitControl.Text == "eposta")
+		{
+			bitControl.Text = string.Empty;
+		}
+		_keyboard1 = TouchScreenKeyboard.Open(bitControl.Text);
+	}
+
+	private void log_sifre_enter(object sender, Vector2 e)
+	{
+		BitControl bitControl = sender as BitControl;
+		if (bitControl.Text == "00000")
+		{
+			bitControl.Text = string.Empty;
+		}
+		_keyboard2 = TouchScreenKeyboard.Open(string.Empty);
+	}
+
+	private void reg_isim_enter(object sender, Vector2 e)
+	{
+		BitControl bitControl = sender as BitControl;
+		if (bitControl.Text == "isim")
+		{
+			bitControl.Text = string.Empty;
+		}
+		_keyboard3 = TouchScreenKeyboard.Open(bitControl.Text);
+	}
+
+	private void reg_eposta_enter(object sender, Vector2 e)
+	{
+		BitControl bitControl = sender as BitControl;
+		if (bitControl.Text == "eposta")
+		{
+			bitControl.Text = string.Empty;
+		}
+		_keyboard4 = TouchScreenKeyboard.Open(bitControl.Text);
+	}
+
+	private void reg_sifre_enter(object sender, Vector2 e)
+	{
+		BitControl bitControl = sender as BitControl;
+		if (bitControl.Text == "sifre")
+		{
+			bitControl.Text = string.Empty;
+		}
+		_keyboard5 = TouchScreenKeyboard.Open(string.Empty);
+	}
+
+	private void DoLogin(WWW www)
+	{
+		if (www.error != null)
+		{
+			DoError("Bağlantı hatası! " + System.Environment.NewLine + "İnternet bağlantınızı kontrol edip tekrar deneyiniz.");
+		}
+		else if (!(www.text != string.Empty) || !(www.text != "error"))
+		{
+			log_sifre.Text = string.Empty;
+			DoError("Hatalı giriş! Şifrenizi unuttuysanız talep ediniz.");
+		}
+	}
+
+	private void DoError(string msg)
+	{
+		info1.Text = msg;
+		info1.Color = Color.yellow;
+	}
+
+	private void WriteUserInfo(string value)
+	{
+		string path = Application.persistentDataPath + "/wmusr.dat";
+		using (FileStream textStream = new FileStream(path, FileMode.Create))
+		{
+			using (StreamWriter streamWriter = new StreamWriter(textStream))
+			{
+				streamWriter.WriteLine(value);
+			}
+		}
+	}
+
+	private string ReadUserInfo()
+	{
+		string path = Application.persistentDataPath + "/wmusr.dat";
+		string result = string.Empty;
+		using (FileStream stream = new FileStream(path, FileMode.Open))
+		{
+			using (StreamReader streamReader = new StreamReader(stream))
+			{
+				result = streamReader.ReadLine();
+			}
+		}
+		return result;
+	}
+}

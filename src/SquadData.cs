@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SquadData
+{
+	public int pointId;
+	public int playerId;
+}
