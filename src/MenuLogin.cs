@@ -240,6 +240,11 @@ public class MenuLogin : MonoBehaviour
 			log_sifre.Text = string.Empty;
 			DoError("Hatalı giriş! Şifrenizi unuttuysanız talep ediniz.");
 		}
+		else
+		{
+			WriteUserInfo(log_eposta.Text + "^" + log_sifre.Text);
+			Menu.current.OnLogin();
+		}
 	}
 
 	private void DoError(string msg)

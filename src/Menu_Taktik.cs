@@ -31,6 +31,12 @@ public class Menu_Taktik : BaseGUIMenu
 		TacticsEditor.areaControl.MouseMove += new MouseMoveEventHandler(AreaControl_MouseMove);
 	}
 
+	protected override void OnShow()
+	{
+		if (isFirstShow)
+			Load();
+	}
+
 
 
 	public void Load()

@@ -41,7 +41,7 @@ public class Menu_Turnuva : BaseGUIMenu
 			NavBar.Show (this, NavButton.backNext, "exit", "next");
 			NavBar.SetTitle (League.org.ad + " - Completed", League.org.flag);
 		}  else {
-			NavBar.Show (this, League.eliminated ? NavButton.next : NavButton.backNext, "exit", "next match");
+			NavBar.Show (this, League.eliminated ? NavButton.back : NavButton.backNext, "exit", "next match");
 			NavBar.SetTitle (League.org.ad, League.org.flag);
 		
 		}

@@ -21,7 +21,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 	
 	//-------------------
 	
-	private bool _purchasing;
+	private static bool _purchasing;
 	
 	//-------------------
 	

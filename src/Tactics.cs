@@ -101,7 +101,7 @@ public class Tactics{
 		return data;
 	}
 	
-	private static List<TacticalPoint> GetFormationPoints(Formation formation){
+	public static List<TacticalPoint> GetFormationPoints(Formation formation){
 		List<TacticalPoint> allPoints = TacticsEditor.points;
 		List<TacticalPoint> points = new List<TacticalPoint>();
 		

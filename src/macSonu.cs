@@ -73,6 +73,7 @@ public class MacSonu : BaseGUIMenu
 		GetControl("mac_durum").Text = text;
 		control.FindControl("btn next").FindControl("text").Text = s;
 		MacIst.current.UpdateData();
+		OyuncuAnaliz.current.UpdateData();
 		_summaryActive = false;
 		bar.Visible = true;
 		tabControl.SelectedTabIndex = 0;

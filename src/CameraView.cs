@@ -1,0 +1,6 @@
+public enum CameraView
+{
+	near,
+	wide,
+	top
+}

@@ -1,0 +1,7 @@
+public enum CardState
+{
+	none,
+	yellow,
+	yellowToRed,
+	red
+}

@@ -1,0 +1,5 @@
+public enum DisabilityState
+{
+	none,
+	injured
+}

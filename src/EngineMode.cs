@@ -1,0 +1,5 @@
+public enum EngineMode
+{
+	d2,
+	d3
+}

@@ -1,0 +1,6 @@
+public enum Foots
+{
+	B,
+	L,
+	R
+}

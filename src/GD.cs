@@ -1,0 +1,6 @@
+public enum GD
+{
+	none,
+	left,
+	right
+}

@@ -1,0 +1,5 @@
+public enum GridAnim
+{
+	none,
+	fade
+}

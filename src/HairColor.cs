@@ -1,0 +1,8 @@
+public enum HairColor
+{
+	black,
+	Brown,
+	light,
+	white,
+	yellow
+}

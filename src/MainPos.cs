@@ -1,0 +1,7 @@
+public enum MainPos
+{
+	G,
+	D,
+	M,
+	F
+}

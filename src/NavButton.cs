@@ -1,0 +1,6 @@
+public enum NavButton
+{
+	back,
+	next,
+	backNext
+}

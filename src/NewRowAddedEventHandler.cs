@@ -1,0 +1,1 @@
+public delegate void NewRowAddedEventHandler(object sender, GridRow row);

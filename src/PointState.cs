@@ -1,0 +1,6 @@
+public enum PointState
+{
+	dribble,
+	offence,
+	defence
+}

@@ -1,0 +1,5 @@
+public enum PositionType
+{
+	shot,
+	goal
+}

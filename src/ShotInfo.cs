@@ -1,0 +1,7 @@
+/// <summary>
+/// Topun son vuruşunun bilgisi.
+/// </summary>
+public class ShotInfo
+{
+	public ShotType lastShotType;
+}

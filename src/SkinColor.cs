@@ -1,0 +1,6 @@
+public enum SkinColor
+{
+	white,
+	dark,
+	black
+}

@@ -1,0 +1,6 @@
+public enum TeamType
+{
+	all,
+	club,
+	national
+}

@@ -1,0 +1,6 @@
+public enum Wings
+{
+	middle,
+	left,
+	right
+}

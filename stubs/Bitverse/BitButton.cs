@@ -1,0 +1,4 @@
+// Stands in for Bitverse.Unity.Gui's BitButton.
+public class BitButton : BitControl
+{
+}

@@ -1,0 +1,4 @@
+// Stands in for Bitverse.Unity.Gui's BitLabel.
+public class BitLabel : BitControl
+{
+}

@@ -1,0 +1,4 @@
+// Stands in for Bitverse.Unity.Gui's BitWindow.
+public class BitWindow : BitControl
+{
+}

@@ -1,0 +1,7 @@
+// Stands in for Bitverse.Unity.Gui's MouseEventArgs.
+namespace Bitverse.Unity.Gui
+{
+	public class MouseEventArgs : System.EventArgs
+	{
+	}
+}

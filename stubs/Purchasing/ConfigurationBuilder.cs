@@ -1,0 +1,19 @@
+// Stands in for Unity IAP's ConfigurationBuilder: collects the products to sell.
+using System.Collections.Generic;
+using UnityEngine.Purchasing.Extension;
+
+namespace UnityEngine.Purchasing
+{
+	public class ConfigurationBuilder
+	{
+		public readonly List<ProductDefinition> products = new List<ProductDefinition>();
+
+		public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest) { return new ConfigurationBuilder(); }
+
+		public ConfigurationBuilder AddProduct(string id, ProductType type)
+		{
+			products.Add(new ProductDefinition(id));
+			return this;
+		}
+	}
+}
