@@ -5,7 +5,7 @@ public static class GameSceneBuilder
 {
 	public static void Build()
 	{
-		BitControl root = BitControl.Create<BitControl>("gui", null);
+		BitControl root = MenuSceneBuilder.Add<BitWindow>("game", null);
 
 		GameController gc = new GameObject("GameController").AddComponent<GameController>();
 		gc.menuCamera = new GameObject("MenuCamera").AddComponent<Camera>();
@@ -41,11 +41,8 @@ public static class GameSceneBuilder
 		player.SetActive(false);
 		gc.playerPrefab = player;
 
-		UIController ui = new GameObject("UIController").AddComponent<UIController>();
-		ui.mobileControls = BitControl.Create<BitControl>("mobile_controls", root);
-
-		MatchScreensBuilder.Build(root);
-		TacticsBuilder.BuildGame(root.FindControl("stage_tactics"));
+		TacticsBuilder.BuildGame(MatchScreensBuilder.Build(root));
+		new GameObject("UIController").AddComponent<UIController>().mobileControls = MenuSceneBuilder.Add<BitGroup>("mobile_controls", Stage.game);
 	}
 
 	static AudioClip Clip(string name, float length)

@@ -54,10 +54,12 @@ public static class MatchScreensBuilder
 		Labels(an, "takim_logo", "takim_ad", "sel_skor", "sel_star", "sel_ad");
 		analiz.grid_players = Grid("grid_players", an, "in", "out", "mevki", "mevki_renk", "adi", "gol1", "gol2", "gol3", "s_kart", "k_kart", "sakatlik", "sut", "pas", "asist", "top_calma", "top_kaybi", "faul");
 		analiz.grid_players.rowColor = Color.black;
-		foreach (string b in new string[] { "btn_puan", "btn_pozisyon", "btn_kosu" })
-			Button(b, an, b.Substring(4)).activeImage = Resources.Load<Texture>("textures/btn_active");
-		foreach (string t in new string[] { "tgl_goller", "tgl_sutlar", "tgl_topla", "tgl_ofansif", "tgl_defansif" })
-			Add<BitToggle>(t, an).Value = true;
+		Button("btn_puan", an, "Scores").activeImage = Button("btn_pozisyon", an, "Positions").activeImage = Button("btn_kosu", an, "Runs").activeImage = Resources.Load<Texture>("textures/btn_active");
+		Toggle("tgl_goller", an, "Goals");
+		Toggle("tgl_sutlar", an, "Shots");
+		Toggle("tgl_topla", an, "Dribbles");
+		Toggle("tgl_ofansif", an, "Offence");
+		Toggle("tgl_defansif", an, "Defence");
 		BitTabbedPane2 pane = Add<BitTabbedPane2>("TabbedPane1", an);
 		Button("tab 0", pane, "Shots / Passes");
 		Button("tab 1", pane, "Running");
@@ -142,6 +144,13 @@ public static class MatchScreensBuilder
 	{
 		foreach (string n in names)
 			Add<BitLabel>(n, parent);
+	}
+
+	static void Toggle(string name, BitControl parent, string text)
+	{
+		BitToggle t = Add<BitToggle>(name, parent);
+		t.Text = text;
+		t.Value = true;
 	}
 
 	static PlayerPositionMarker PositionMarker(string name, BitControl parent)

@@ -8,9 +8,12 @@ public static class TacticsBuilder
 		Build(root);
 	}
 
+	// with a squad list (hidden) for Menu_Taktik to reload after a formation pick, as on the tournament's squad tab
 	public static void BuildGame(BitControl root)
 	{
 		Build(root);
+		BitControl s = MenuSceneBuilder.Add<BitGroup>("squad", root);
+		s.gameObject.AddComponent<Menu_Oyuncular>().grid = MenuSceneBuilder.Grid("grid_squad", s, "mevki_icon", "mevki", "num", "adi");
 	}
 
 	static void Build(BitControl root)

@@ -15,8 +15,6 @@ public class GameRecorder
 	private float _frameRate;
 	private float _keyTime;
 
-	public EventInfo replayEvent;
-
 	public bool isReplay { get { return _isReplay; } }
 
 	public void Add(Transform t)
@@ -49,7 +47,6 @@ public class GameRecorder
 		_endTime = fromTime + duration;
 		_frameRate = frameRate;
 		_keyTime = 0;
-		replayEvent = e;
 
 		foreach (TransformRecorder r in _recorders)
 		{

@@ -69,6 +69,7 @@ public class GroupManager
 			int sum = m.team1.guc + m.team2.guc + 2;
 			m.score1 = Geom.Randomize(0, 2 + 4 * (m.team1.guc + 1) / sum);
 			m.score2 = Geom.Randomize(0, 2 + 4 * (m.team2.guc + 1) / sum);
+			if(phase != Phase.groups && type == 1 && m.score1 == m.score2) { if(Geom.Randomize(0, 2) == 0) { m.score1++; } else { m.score2++; } }
 			m.played = true;
 		}
 	}

@@ -18,7 +18,6 @@ public class Taktik : MonoBehaviour
 
 	public void btn_dizilis_click(object sender, MouseEventArgs e)
 	{
-		Menu_Taktik.current.Load();
 		Menu_Taktik.current.Show();
 	}
 

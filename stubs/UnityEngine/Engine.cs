@@ -11,7 +11,7 @@ namespace UnityEngine
 		public static float frameTime = 0.02f;
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static readonly List<Object> doomed = new List<Object>();
 		internal static readonly List<(MonoBehaviour b, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
 		internal static readonly List<(MonoBehaviour b, IEnumerator routine)> routines = new List<(MonoBehaviour, IEnumerator)>();
@@ -94,7 +94,7 @@ namespace UnityEngine
 		internal static void Call(object target, string name)
 		{
 			MethodInfo m = null;
-			string key = target.GetType().FullName + ":" + name;
+			var key = (target.GetType(), name);
 			if (!methods.TryGetValue(key, out m))
 			{
 				for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)

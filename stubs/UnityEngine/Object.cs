@@ -44,7 +44,12 @@ namespace UnityEngine
 			map[g] = c;
 			copies.Add(c);
 			foreach (Component k in g.components)
+			{
 				map[k] = (Object)k.MemberwiseClone();
+				if (k is Renderer r)
+					foreach (Material m in r.materials)
+						map[m] = (Object)m.MemberwiseClone();
+			}
 			foreach (Transform t in g.transform.children)
 				Collect(t.gameObject, map, copies);
 		}
