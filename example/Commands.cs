@@ -73,7 +73,7 @@ public static class Commands
 	}
 
 	// The first visible control named like the last part of the path whose ancestors hold the other parts in order.
-	static BitControl Find(string path)
+	public static BitControl Find(string path)
 	{
 		string[] parts = path.Split('/');
 		foreach (GameObject g in Engine.objects)

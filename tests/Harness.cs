@@ -45,25 +45,7 @@ public class Harness
 	// the visible control named like the path's last part under ancestors named like the other parts, else null
 	public static BitControl Control(string path)
 	{
-		string[] parts = path.Split('/');
-		foreach (GameObject g in Engine.objects)
-		{
-			BitControl c = g.GetComponent<BitControl>();
-			if (c == null || g.name != parts[parts.Length - 1] || !g.activeInHierarchy)
-				continue;
-			int i = parts.Length - 2;
-			bool shown = true;
-			for (Transform t = g.transform; t != null; t = t.parent)
-			{
-				BitControl p = t.GetComponent<BitControl>();
-				shown &= p == null || p.Visible;
-				if (t != g.transform && i >= 0 && t.name == parts[i])
-					i--;
-			}
-			if (shown && i < 0)
-				return c;
-		}
-		return null;
+		return Commands.Find(path);
 	}
 
 	// the menu scene loaded afresh, by default without the files that earlier tests saved
