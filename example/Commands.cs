@@ -9,10 +9,13 @@ public static class Commands
 {
 	public const string help = "commands: click PATH, down PATH, up PATH, enter PATH, move PATH X Y, key [TEXT], wait SECONDS, show, quit";
 
+	static BitControl _over;
+
 	public static void Start()
 	{
+		Server.Initialize(null, null);
 		if (Environment.GetEnvironmentVariable("SIGNIN_SERVICE") != "off")
-			SignInService.Start(Environment.GetEnvironmentVariable("SERVER_URL") ?? "http://127.0.0.1:8085/");
+			SignInService.Start(Server.url);
 		Engine.RegisterScene("_menu", MenuSceneBuilder.Build);
 		Engine.RegisterScene("game", GameSceneBuilder.Build);
 		SceneManager.LoadScene("_menu");
@@ -32,7 +35,12 @@ public static class Commands
 				case "click": Raise(arg, output, c => c.RaiseClick()); break;
 				case "down": Raise(arg, output, c => c.RaiseDown()); break;
 				case "up": Raise(arg, output, c => c.RaiseUp()); break;
-				case "enter": Raise(arg, output, c => c.RaiseEnter()); break;
+				case "enter":
+					// the pointer leaves the control it was over
+					if (_over != null)
+						_over.RaiseExit();
+					Raise(arg, output, c => (_over = c).RaiseEnter());
+					break;
 				case "move":
 					string[] xy = arg.Split(' ');
 					int n = xy.Length;

@@ -19,10 +19,7 @@ public class Dialog : MonoBehaviour
 	
 	public static void Show(string text)
 	{
-		if(_control != null)
-		{
-			_control.Text = text;
-			JQ.Show(_control);
-		}
+		_control.Text = text;
+		JQ.Show(_control);
 	}
 }

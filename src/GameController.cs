@@ -25,8 +25,6 @@ public class GameController : MonoBehaviour
 
 	void Start()
 	{
-		Game.gameCount++;
-		Game.startGame = true;
 		Game.system = new GameSystem();
 		bool userHome = Game.match.team1.id == User.team.id;
 		List<Player> users = User.GetAcePlayers();
@@ -39,10 +37,7 @@ public class GameController : MonoBehaviour
 		Game.rivalTeam = userHome ? Game.awayTeam : Game.homeTeam;
 		Game.system.recorder.Add(ball.transform);
 
-		viewer.system = Game.system;
 		viewer.ball = ball;
-		viewer.homeTeam = Game.homeTeam;
-		viewer.awayTeam = Game.awayTeam;
 	}
 
 	/// <summary>

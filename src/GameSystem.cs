@@ -96,7 +96,7 @@ public class GameSystem
 	{
 		if (period == 1)
 			state = GameState.HalfTime;
-		else if (period == 2 && League.phase > Phase.groups && Game.homeTeam.stats.score == Game.awayTeam.stats.score)
+		else if (period == 2 && League.GetGroup(League.phase, User.team).IsLevelTie(Game.match, Game.homeTeam.stats.score, Game.awayTeam.stats.score))
 			state = GameState.ExtraTime;
 		else
 			Finish();

@@ -1,5 +1,4 @@
 public enum GridAnim
 {
-	none,
-	fade
+	none
 }

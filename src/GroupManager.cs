@@ -69,9 +69,22 @@ public class GroupManager
 			int sum = m.team1.guc + m.team2.guc + 2;
 			m.score1 = Geom.Randomize(0, 2 + 4 * (m.team1.guc + 1) / sum);
 			m.score2 = Geom.Randomize(0, 2 + 4 * (m.team2.guc + 1) / sum);
-			if(phase != Phase.groups && type == 1 && m.score1 == m.score2) { if(Geom.Randomize(0, 2) == 0) { m.score1++; } else { m.score2++; } }
 			m.played = true;
+			if(IsLevelTie(m, 0, 0)) { if(Geom.Randomize(0, 2) == 0) { m.score1++; } else { m.score2++; } }
 		}
+	}
+	
+	// a knockout tie decided by this match (its last leg), level on aggregate with the goals still to come in it
+	public bool IsLevelTie(DataMatch m, int more1, int more2)
+	{
+		return phase != Phase.groups && m.week == type && GoalsOf(m.id1) + more1 == GoalsOf(m.id2) + more2;
+	}
+	
+	int GoalsOf(int teamId)
+	{
+		int goals = 0;
+		foreach(DataMatch m in matches.FindAll(x => x.played)) { goals += (m.id1 == teamId ? m.score1 : m.id2 == teamId ? m.score2 : 0); }
+		return goals;
 	}
 	
 	public void UpdateStats()

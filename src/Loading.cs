@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// on the scene's "loading" control; without one (match scene) only the timer runs
+// on the menu scene's "loading" control
 public class Loading : MonoBehaviour
 {
 	private static BitControl _control;
@@ -12,11 +12,8 @@ public class Loading : MonoBehaviour
 	
 	public static void Show(string text, int seconds, NotifyEvent callBack, bool autoHide = true)
 	{
-		if(_control != null)
-		{
-			_control.Text = text;
-			JQ.Show(_control);
-		}
+		_control.Text = text;
+		JQ.Show(_control);
 		
 		JQ.Trigger(seconds, delegate
 		{
@@ -27,6 +24,6 @@ public class Loading : MonoBehaviour
 	
 	public static void Hide()
 	{
-		if(_control != null) { JQ.Hide(_control); }
+		JQ.Hide(_control);
 	}
 }

@@ -16,7 +16,7 @@ public class Menu_Oyuncular : BaseGUIMenu
 	
 	protected override void OnShow()
 	{
-		LoadPlayers(GridAnim.fade);
+		LoadPlayers(GridAnim.none);
 		Menu_Taktik.current.Show();
 		OyuncuIst.current.UpdateData();
 	}
@@ -47,6 +47,5 @@ public class Menu_Oyuncular : BaseGUIMenu
 		}
 		
 		grid.BindTable(table);
-		if(anim == GridAnim.fade) { JQ.Fade(grid.control, 0, 1, 0.5f); }
 	}
 }

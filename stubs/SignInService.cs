@@ -9,21 +9,12 @@ using System.Web;
 
 public static class SignInService
 {
-	static HttpListener _listener;
-
 	public static void Start(string url)
 	{
-		_listener = new HttpListener();
-		_listener.Prefixes.Add(new Uri(url ?? "http://127.0.0.1:8085/").GetLeftPart(UriPartial.Authority) + "/");
-		_listener.Start();
-		HttpListener l = _listener;
+		HttpListener l = new HttpListener();
+		l.Prefixes.Add(new Uri(url).GetLeftPart(UriPartial.Authority) + "/");
+		l.Start();
 		Task.Run(() => Serve(l));
-	}
-
-	public static void Stop()
-	{
-		if (_listener != null) _listener.Close();
-		_listener = null;
 	}
 
 	static async Task Serve(HttpListener l)

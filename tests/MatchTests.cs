@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using static Harness;
@@ -140,9 +141,14 @@ public class MatchTests : IDisposable
 		Run("click btn_ozet_geri", "click btn_taktik");
 		Assert.NotNull(Control("stage_tactics/tactics"));
 		Run("click btn_taktik_geri", "wait 1", "click btn next");
+		DataMatch match = Game.match;
+		League.CreateGroup(Phase.final, new List<DataTeam> { match.team1, match.team2 }, 1);
 		League.phase = Phase.final;
+		Game.match = League.GetGroup(Phase.final, User.team).matches[0];
 		Run("wait 46");
+		League.groups.RemoveAt(League.groups.Count - 1);
 		League.phase = Phase.groups;
+		Game.match = match;
 		Assert.Equal("FULL TIME EXTRA TIME", Texts("mac_durum", "btn next/text"));
 		Run("click btn next", "wait 31");
 		Assert.Equal("FULL TIME NEXT", Texts("mac_durum", "btn next/text"));

@@ -164,6 +164,25 @@ public class TournamentTests
 		Assert.Equal(new[] { 3, 4, 1, 2 }, Table(4, 3, 0, 0));
 	}
 
+	[Fact]
+	public void KnockoutTie_IsDecidedOnAggregateInItsLastLeg_AndASimulatedLastLegNeverEndsLevel()
+	{
+		List<DataTeam> teams = new List<DataTeam> { new DataTeam { id = 1 }, new DataTeam { id = 2 } };
+		GroupManager g = new GroupManager(Phase.roundOf16, teams, 2);
+		DataMatch leg1 = g.GetMatch(1, 1), leg2 = g.GetMatch(2, 1);
+		Assert.False(g.IsLevelTie(leg1, 0, 0));
+		leg1.score1 = 2;
+		leg1.played = true;
+		Assert.True(g.IsLevelTie(leg2, 2, 0));
+		Assert.False(g.IsLevelTie(leg2, 1, 0));
+		for (int i = 0; i < 30; i++)
+		{
+			g = new GroupManager(Phase.final, teams, 1);
+			g.PlayWeek(1);
+			Assert.NotEqual(g.matches[0].score1, g.matches[0].score2);
+		}
+	}
+
 	// a group of teams 1 to 4 with the given results (team, team, goals, goals), its table in order
 	static int[] Table(params int[] r)
 	{

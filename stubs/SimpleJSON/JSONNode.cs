@@ -14,10 +14,6 @@ namespace SimpleJSON
 
 		public JSONNode this[string key] { get { return new JSONNode(_node is JsonObject ? _node[key] : null); } }
 
-		public JSONNode this[int i] { get { return new JSONNode(_node is JsonArray a && i < a.Count ? a[i] : null); } }
-
-		public int Count { get { return _node is JsonObject o ? o.Count : _node is JsonArray a ? a.Count : 0; } }
-
 		public string Value
 		{
 			get
@@ -26,7 +22,5 @@ namespace SimpleJSON
 				return _node.GetValueKind() == JsonValueKind.String ? _node.GetValue<string>() : _node.ToJsonString();
 			}
 		}
-
-		public int AsInt { get { int n; int.TryParse(Value, out n); return n; } }
 	}
 }

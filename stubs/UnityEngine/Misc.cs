@@ -59,7 +59,7 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			Object o;
-			if (assets.TryGetValue(path, out o) && type.IsInstanceOfType(o))
+			if (assets.TryGetValue(path, out o) && o != null && type.IsInstanceOfType(o))
 				return o;
 			if (type == typeof(TextAsset))
 			{
@@ -122,8 +122,6 @@ namespace UnityEngine
 		{
 			task = Post(url, form);
 		}
-
-		public bool isDone { get { return task.IsCompleted; } }
 
 		async Task Post(string url, WWWForm form)
 		{
