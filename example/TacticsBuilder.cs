@@ -3,20 +3,15 @@ using Bitverse.Unity.Gui;
 
 public static class TacticsBuilder
 {
-	public static void BuildMenu(BitControl root)
-	{
-		Build(root);
-	}
-
 	// with a squad list (hidden) for Menu_Taktik to reload after a formation pick, as on the tournament's squad tab
 	public static void BuildGame(BitControl root)
 	{
-		Build(root);
+		BuildMenu(root);
 		BitControl s = MenuSceneBuilder.Add<BitGroup>("squad", root);
 		s.gameObject.AddComponent<Menu_Oyuncular>().grid = MenuSceneBuilder.Grid("grid_squad", s, "mevki_icon", "mevki", "num", "adi");
 	}
 
-	static void Build(BitControl root)
+	public static void BuildMenu(BitControl root)
 	{
 		BitControl c = MenuSceneBuilder.Add<BitGroup>("tactics", root);
 		c.Size = new Size(720, 440);

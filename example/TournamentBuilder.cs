@@ -2,6 +2,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Bitverse.Unity.Gui;
+using static MenuSceneBuilder;
 
 public static class TournamentBuilder
 {
@@ -12,12 +13,12 @@ public static class TournamentBuilder
 		// start tournament: the teams by pot, then the drawn groups
 		BitControl c = Add<BitGroup>("start_tournament", root);
 		Menu_TurnuvaBaslat tb = c.gameObject.AddComponent<Menu_TurnuvaBaslat>();
-		tb.pnlTeams = Add<BitGroup>("pnl_teams", c) as BitGroup;
-		tb.pnlGroups = Add<BitGroup>("pnl_groups", c) as BitGroup;
+		tb.pnlTeams = Add<BitGroup>("pnl_teams", c);
+		tb.pnlGroups = Add<BitGroup>("pnl_groups", c);
 		tb.gridTeams = new GridController[4];
-		for(int i=0; i<4; i++) { tb.gridTeams[i] = MenuSceneBuilder.Grid("pot " + (i + 1), tb.pnlTeams, TeamCells); }
+		for(int i=0; i<4; i++) { tb.gridTeams[i] = Grid("pot " + (i + 1), tb.pnlTeams, TeamCells); }
 		tb.gridGroups = new GridController[8];
-		for(int i=0; i<8; i++) { tb.gridGroups[i] = MenuSceneBuilder.Grid("draw " + (i + 1), tb.pnlGroups, TeamCells); }
+		for(int i=0; i<8; i++) { tb.gridGroups[i] = Grid("draw " + (i + 1), tb.pnlGroups, TeamCells); }
 		
 		// the tournament and its tabs: 0 squad, 1 playoff rounds, 2 groups, 3 rounds
 		c = Add<BitGroup>("tournament", root);
@@ -26,32 +27,32 @@ public static class TournamentBuilder
 		BitControl[] items = new BitControl[4];
 		for(int i=0; i<4; i++)
 		{
-			items[i] = MenuSceneBuilder.Button(tabs[i * 2], c, tabs[i * 2 + 1]);
+			items[i] = Button(tabs[i * 2], c, tabs[i * 2 + 1]);
 			Add<BitControl>("icon", items[i]);
 		}
 		c.gameObject.AddComponent<MenuItem>().items = items;
 		
 		BitControl s = Add<BitGroup>("squad", c);
-		s.gameObject.AddComponent<Menu_Oyuncular>().grid = MenuSceneBuilder.Grid("grid_squad", s, "mevki_icon", "mevki", "num", "adi");
+		s.gameObject.AddComponent<Menu_Oyuncular>().grid = Grid("grid_squad", s, "mevki_icon", "mevki", "num", "adi");
 		BitControl st = Add<BitGroup>("squad_stats", s);
-		st.gameObject.AddComponent<OyuncuIst>().grid = MenuSceneBuilder.Grid("grid_stats", st, "mevki_icon", "mevki", "num", "adi", "uyruk_icon", "uyruk", "yas",
+		st.gameObject.AddComponent<OyuncuIst>().grid = Grid("grid_stats", st, "mevki_icon", "mevki", "num", "adi", "uyruk_icon", "uyruk", "yas",
 			"mac_sayisi", "gol", "gol_icon", "asist", "k_kart", "s_kart", "ceza", "ceza_icon", "sakatlik", "sakatlik_icon");
 		
 		BitControl g = Add<BitGroup>("groups", c);
 		Menu_Gruplar gruplar = g.gameObject.AddComponent<Menu_Gruplar>();
 		gruplar.grids = new GridController[8];
-		for(int i=0; i<8; i++) { gruplar.grids[i] = MenuSceneBuilder.Grid("group " + (i + 1), g, "num", "logo", "ad", "o", "av", "p"); }
+		for(int i=0; i<8; i++) { gruplar.grids[i] = Grid("group " + (i + 1), g, "num", "logo", "ad", "o", "av", "p"); }
 		
 		BitControl r = Add<BitGroup>("rounds", c);
 		Menu_Raundlar raundlar = r.gameObject.AddComponent<Menu_Raundlar>();
-		raundlar.grid = MenuSceneBuilder.Grid("grid_rounds", r, "tur", "logo1", "ad1", "skor", "logo2", "ad2");
+		raundlar.grid = Grid("grid_rounds", r, "tur", "logo1", "ad1", "skor", "logo2", "ad2");
 		raundlar.panelOrg = Add<BitGroup>("panel_org", r);
 		raundlar.panelOrg.Visible = false;
 		
 		// national cup start: the nation chosen from the org's region
 		c = Add<BitGroup>("cup_start", root);
 		Menu_KupaBaslat kupa = c.gameObject.AddComponent<Menu_KupaBaslat>();
-		kupa.grid = MenuSceneBuilder.Grid("grid_nations", c, "ad", "logo", "guc");
+		kupa.grid = Grid("grid_nations", c, "ad", "logo", "guc");
 		kupa.grid.rowColor = Color.black;
 		
 		Add<BitGroup>("league_start", root).gameObject.AddComponent<Menu_LigBaslat>();
@@ -81,10 +82,5 @@ public static class TournamentBuilder
 		c.gameObject.AddComponent<Menu_PuanDurumu>().panelOrg = Add<BitGroup>("panel_org", c);
 		Add<BitGroup>("panel fixture", c);
 		Add<BitGroup>("settings", root).gameObject.AddComponent<Menu_Ayarlar>();
-	}
-	
-	static BitControl Add<T>(string name, BitControl parent) where T : BitControl
-	{
-		return MenuSceneBuilder.Add<T>(name, parent);
 	}
 }
