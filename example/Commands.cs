@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public static class Commands
 {
-	public const string help = "commands: click PATH, down PATH, up PATH, enter PATH, move PATH X Y, key [TEXT], wait SECONDS, show, quit";
+	public const string help = "commands: click PATH, down PATH, up PATH, enter PATH, move PATH X Y, key [TEXT], wait SECONDS, goal [rival] [SHIRT], show, quit";
 
 	static BitControl _over;
 
@@ -56,6 +56,14 @@ public static class Commands
 						k.text += arg;
 					break;
 				case "wait": Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+				case "goal":
+					if (GameController.current == null || Game.system.state >= GameState.HalfTime)
+					{
+						output.WriteLine("no match is being played");
+						return;
+					}
+					Goal(arg);
+					break;
 				case "show":
 					foreach (GameObject g in Engine.objects)
 						if (g.transform.parent == null)
@@ -69,6 +77,20 @@ public static class Commands
 		{
 			output.WriteLine("error: " + e);
 		}
+	}
+
+	// The match engine's calls on a goal: for your side, or with "rival" for the other, by the player with that shirt number, else the side's last player.
+	static void Goal(string arg)
+	{
+		bool rival = arg.StartsWith("rival");
+		BaseTeam team = rival ? Game.rivalTeam : Game.myTeam;
+		string shirt = rival ? arg.Substring(5).Trim() : arg;
+		BasePlayer scorer = team.friends.Find(p => p.data.per.number.ToString() == shirt) ?? team.friends[team.friends.Count - 1];
+		EventInfo e = new EventInfo(GameState.Goal, scorer, null);
+		team.stats.AddGoal(e, scorer, null);
+		team.stats.score++;
+		PositionIndicatorController.current.OnAddNewEvent(e);
+		OyunUstMenu.current.btn_tekrar.Visible = true;
 	}
 
 	static void Raise(string path, TextWriter output, Func<BitControl, bool> raise)

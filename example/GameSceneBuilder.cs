@@ -1,4 +1,4 @@
-// The "game" scene: the match's objects (controller, cameras, ball, crowd, the player prefab with its model) and its screens.
+// The "game" scene: the match's objects (controller, cameras, ball, crowd, the player prefab with its model, blank head prefabs) and its screens.
 using UnityEngine;
 
 public static class GameSceneBuilder
@@ -40,6 +40,13 @@ public static class GameSceneBuilder
 		bp.model.faces = new Texture[] { Resources.Load<Texture>("textures/face_0"), Resources.Load<Texture>("textures/face_1"), Resources.Load<Texture>("textures/face_2") };
 		player.SetActive(false);
 		gc.playerPrefab = player;
+		for (int i = 1; i <= 6; i++)
+		{
+			GameObject head = new GameObject("h" + i);
+			head.SetActive(false);
+			head.AddComponent<Renderer>().materials = new Material[] { Mat("face"), Mat("hair") };
+			Resources.assets["heads/h" + i] = head;
+		}
 
 		TacticsBuilder.BuildGame(MatchScreensBuilder.Build(root));
 		new GameObject("UIController").AddComponent<UIController>().mobileControls = MenuSceneBuilder.Add<BitGroup>("mobile_controls", Stage.game);

@@ -57,6 +57,7 @@ public class JQ : MonoBehaviour
 	
 	public static void Fade(BitControl c, float from, float to, float time)
 	{
+		if(to > 0) { Show(c); }
 		Run(c, time, k => SetOpacity(c, from + (to - from) * k, false), null);
 	}
 	

@@ -53,7 +53,7 @@ public class Menu_KupaBaslat : BaseGUIMenu
 	
 	public override void OnBackClick()
 	{
-		Menu.Show(Menu_YeniOrg.current);
+		Menu.Show(Menu_YeniOrg.current, 1);
 	}
 	
 	public override void OnNextClick()

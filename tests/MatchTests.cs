@@ -60,12 +60,14 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void MatchBars_SettingsPausesButNotAtKickOff_WithTheInterstitial_GainedScoreIsColoured_AndReplayPlaysTheLastGoal()
 	{
-		StartMatch();
-		Run("click btn_ayarlar");
+		Login();
+		Assert.Contains("no match", Run("goal"));
+		NewClubGame();
+		Run("click navbar/btn_next", "click btn_ayarlar");
 		Assert.False(Game.system.paused);
-		Run("wait 3");
-		PositionIndicatorController.current.OnAddNewEvent(new EventInfo(GameState.Goal, Game.myTeam.friends[10], null));
-		OyunUstMenu.current.btn_tekrar.Visible = true;
+		Run("wait 3", "goal rival 999", "goal " + Game.myTeam.friends[0].data.per.number);
+		Assert.Equal(1, Game.rivalTeam.friends[10].stats.goal);
+		Assert.True(Game.myTeam.friends[0].stats.goal == 1 && Game.myTeam.stats.score == 1);
 		Run("click btn_tekrar");
 		Assert.True(Game.system.recorder.isReplay);
 		OyunUstMenu.current.UpdateGainScore(5);

@@ -91,6 +91,8 @@ public class MenuTests
 		Assert.Equal(16, teams.Count);
 		Assert.True(teams.TrueForAll(t => t.tur == TeamType.national && t.bolge == "america" && t.torba > 0));
 		Assert.Equal(teams[15].ad, Control("cup_start/row 16/ad").Text);
+		Run("click btn_back");
+		Assert.NotNull(Control("orgs 2/CA16"));
 	}
 
 	[Fact]

@@ -269,6 +269,7 @@ public class TournamentTests
 		Assert.Null(Control("star 3"));
 		Run("wait 2.5");
 		Assert.NotEqual(1f, Control("star 3").Scale);
+		Assert.NotNull(Control("glare 1"));
 		Run("click btn_next");
 		Assert.NotNull(Control("tournament"));
 		Assert.Equal("Champions Cup - Completed", Control("title_text").Text);
