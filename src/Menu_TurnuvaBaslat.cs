@@ -335,7 +335,7 @@ public class Menu_TurnuvaBaslat : BaseGUIMenu
 		{
 			DataTeam team = Geom.SelectRandomObject(list) as DataTeam;
 			
-			if(list.Count < 3 || localList.Find(x => x.ulke == team.ulke) == null)
+			if(list.Count < 3 || localList.Find(x => x.ulke == team.ulke) == null || list.TrueForAll(t => localList.Find(x => x.ulke == (t as DataTeam).ulke) != null))
 			{
 				return team;
 			}

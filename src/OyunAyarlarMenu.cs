@@ -47,7 +47,7 @@ public class OyunAyarlarMenu : MonoBehaviour
             set1_value.Image = img_oyuncularda;
 
         if (Settings.current.engine == EngineMode.d3)
-            set2_value.Image = img_kamera_yan;
+            set2_value.Image = Settings.cameraView == CameraView.near ? img_kamera_yan : Settings.cameraView == CameraView.wide ? img_kamera_genis : img_kamera_tepe;
         else
             set2_value.Image = img_kamera_tepe;
     }

@@ -73,7 +73,7 @@ public class OyunUstMenu : BaseGUIMenu
 
     public void mypause()
     {
-        AndroidJavaClass javaClass = new AndroidJavaClass("com.football.worldcup.Russian");
+        using AndroidJavaClass javaClass = new AndroidJavaClass("com.football.worldcup.Russian");
         javaClass.CallStatic("rusInter", new object[0]);
     }
 }

@@ -83,6 +83,7 @@ public class OyuncuAnaliz : BaseGUIMenu
         LoadPlayerStats();
         GetControl("takim_logo").Image = Game.myTeam.data.logo;
         GetControl("takim_ad").Text = Game.myTeam.data.ad.ToUpper();
+        _selPlayer = null;
         Row_MouseClick(grid_players.rows[0], null);
         Puan_MouseClick(GetControl("btn_puan"), null);
 

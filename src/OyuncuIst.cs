@@ -22,6 +22,7 @@ public class OyuncuIst : BaseGUIMenu
         {
             Dictionary<string, object> row = new Dictionary<string, object>();
 
+            row["object"] = p;
             row["mevki_icon"] = TacticsEditor.GetPosColor(p.data.per.mainPos);
             row["mevki"] = p.data.per.mainPosName;
             row["num"] = p.data.per.number;

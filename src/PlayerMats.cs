@@ -81,7 +81,7 @@ public static class PlayerMats
             case 3: result = skinColor; break;
         }
 
-        if (skinColor != tenAcik && result == sacSari)
+        if (skinColor != tenAcik && skinColor != d2_tenAcik && result == sacSari)
             result = sacSiyah;
 
         return result;

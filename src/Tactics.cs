@@ -50,7 +50,7 @@ public class Tactics{
 		}else{
 			foreach(SquadData d in formationData.squad){
 				if(User.GetPlayer(d.playerId) == null){
-					formationData = CreateFormationData(formation);
+					formationData.squad = CreateSquad(formation).ToArray();
 					Debug.Log(formation + " yaratıldı - oyuncu eksik");
 					break;} 
 			}

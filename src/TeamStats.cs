@@ -88,6 +88,7 @@ public class TeamStats {
 		_shotActive = false;
 		_passActive = false;
         goal_players.Clear();
+        shot_players.Clear();
 		dakikaGol.Clear();
     }
 	

@@ -181,13 +181,13 @@ public class MacSonu : BaseGUIMenu
 
 	public void myVideo()
 	{
-		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.football.worldcup.Russian");
+		using AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.football.worldcup.Russian");
 		androidJavaClass.CallStatic("rusVideo");
 	}
 
 	public void mypause()
 	{
-		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.football.worldcup.Russian");
+		using AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.football.worldcup.Russian");
 		androidJavaClass.CallStatic("rusInter");
 	}
 }

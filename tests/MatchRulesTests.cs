@@ -161,6 +161,8 @@ public class MatchRulesTests : IDisposable
 		s.AddShot(b);
 		Assert.Equal("2 1 1", s.shot + " " + s.validShot + " " + b.stats.shot);
 		Assert.Equal(new[] { a, b }, s.shot_players);
+		s.ClearStats();
+		Assert.Empty(s.shot_players);
 		s.AddSuccessfulPass(a);
 		s.AddPass(a);
 		s.AddPass(a);

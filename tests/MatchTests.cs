@@ -212,6 +212,12 @@ public class MatchTests : IDisposable
 		Assert.Equal("%100 %50", Texts("grid1_info/row 1/value", "grid1_info/row 2/value"));
 		Run("click TabbedPane1/tab 1");
 		Assert.Equal("3 Sn 10 M", Texts("grid2_info/row 3/value", "grid2_info/row 4/value"));
+		// at full time the first row, selected again, shows the stats of the whole match
+		Run("click grid_players/row 1", "wait 1", "click btn next");
+		s.AddShot(Game.myTeam.friends[0]);
+		s.AddSuccessfulShot(Game.myTeam.friends[0]);
+		Run("wait 46", "click tabs/tab 1");
+		Assert.Equal("%100", Control("grid1_info/row 1/value").Text);
 	}
 
 	[Fact]

@@ -47,6 +47,7 @@ public class PublicCallTests
 		Assert.Equal("{\"a\":\"1\",\"b\":\"x y\"}", json);
 		Assert.Equal("1", JSON.Parse(json)["a"].Value);
 		Assert.Equal("{}", JSON.ConvertJson(new Dictionary<object, object>()));
+		Assert.Equal("say \"hi\" C:\\", JSON.Parse(JSON.ConvertJson(new Dictionary<object, object> { { "q\"", "say \"hi\" C:\\" } }))["q\""].Value);
 	}
 
 	[Fact]

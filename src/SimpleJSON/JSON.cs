@@ -20,7 +20,7 @@ namespace SimpleJSON
 
             foreach (KeyValuePair<object, object> entry in data)
             {
-                jsonData += "\"" + entry.Key + "\":\"" + entry.Value + "\",";
+                jsonData += "\"" + Escape(entry.Key) + "\":\"" + Escape(entry.Value) + "\",";
             }
 
             // Strips only the trailing comma, since the string starts with a brace; an empty
@@ -28,6 +28,12 @@ namespace SimpleJSON
             jsonData = jsonData.Trim(',') + "}";
 
             return jsonData;
+        }
+
+        // A backslash or a double quote inside the text is escaped, so the string stays valid JSON.
+        private static string Escape(object text)
+        {
+            return ("" + text).Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
     }

@@ -139,7 +139,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaClass
+	public class AndroidJavaClass : IDisposable
 	{
 		readonly string className;
 
@@ -151,6 +151,11 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args)
 		{
 			Debug.Log("AndroidJavaClass " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
+		}
+
+		// no native reference is held here
+		public void Dispose()
+		{
 		}
 	}
 
