@@ -331,11 +331,13 @@ public class Menu_TurnuvaBaslat : BaseGUIMenu
 			}
 		}
 		
+		bool avoidable = list.Exists(t => localList.Find(x => x.ulke == (t as DataTeam).ulke) == null);
+		
 		while(true)
 		{
 			DataTeam team = Geom.SelectRandomObject(list) as DataTeam;
 			
-			if(list.Count < 3 || localList.Find(x => x.ulke == team.ulke) == null || list.TrueForAll(t => localList.Find(x => x.ulke == (t as DataTeam).ulke) != null))
+			if(list.Count < 3 || !avoidable || localList.Find(x => x.ulke == team.ulke) == null)
 			{
 				return team;
 			}
