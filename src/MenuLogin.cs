@@ -32,15 +32,15 @@ public class MenuLogin : MonoBehaviour
 
 	public BitControl reg_sifre;
 
-	private TouchScreenKeyboard _keyboard1;
+	private TouchScreenKeyboard _logEpostaKeyboard;
 
-	private TouchScreenKeyboard _keyboard2;
+	private TouchScreenKeyboard _logSifreKeyboard;
 
-	private TouchScreenKeyboard _keyboard3;
+	private TouchScreenKeyboard _regIsimKeyboard;
 
-	private TouchScreenKeyboard _keyboard4;
+	private TouchScreenKeyboard _regEpostaKeyboard;
 
-	private TouchScreenKeyboard _keyboard5;
+	private TouchScreenKeyboard _regSifreKeyboard;
 
 	private void Start()
 	{
@@ -55,12 +55,12 @@ public class MenuLogin : MonoBehaviour
 		reg_sifre.MouseEnter += (reg_sifre_enter);
 		if (File.Exists(Application.persistentDataPath + "/wmusr.dat"))
 		{
-			string text = ReadUserInfo();
-			if (text != string.Empty)
+			string userInfo = ReadUserInfo();
+			if (userInfo != string.Empty)
 			{
-				string[] array = text.Split('^');
-				log_eposta.Text = array[0];
-				log_sifre.Text = array[1];
+				string[] parts = userInfo.Split('^');
+				log_eposta.Text = parts[0];
+				log_sifre.Text = parts[1];
 			}
 		}
 		JQ.SetPosition(menu_top, "y", -45f);
@@ -69,51 +69,51 @@ public class MenuLogin : MonoBehaviour
 
 	private void Update()
 	{
-		if (_keyboard1 != null && _keyboard1.active)
+		if (_logEpostaKeyboard != null && _logEpostaKeyboard.active)
 		{
-			log_eposta.Text = _keyboard1.text;
+			log_eposta.Text = _logEpostaKeyboard.text;
 		}
 		else
 		{
-			_keyboard1 = null;
+			_logEpostaKeyboard = null;
 		}
-		if (_keyboard2 != null && _keyboard2.active)
+		if (_logSifreKeyboard != null && _logSifreKeyboard.active)
 		{
-			log_sifre.Text = _keyboard2.text;
-		}
-		else
-		{
-			_keyboard2 = null;
-		}
-		if (_keyboard3 != null && _keyboard3.active)
-		{
-			reg_isim.Text = _keyboard3.text;
+			log_sifre.Text = _logSifreKeyboard.text;
 		}
 		else
 		{
-			_keyboard3 = null;
+			_logSifreKeyboard = null;
 		}
-		if (_keyboard4 != null && _keyboard4.active)
+		if (_regIsimKeyboard != null && _regIsimKeyboard.active)
 		{
-			reg_eposta.Text = _keyboard4.text;
-		}
-		else
-		{
-			_keyboard4 = null;
-		}
-		if (_keyboard5 != null && _keyboard5.active)
-		{
-			reg_sifre.Text = _keyboard5.text;
+			reg_isim.Text = _regIsimKeyboard.text;
 		}
 		else
 		{
-			_keyboard5 = null;
+			_regIsimKeyboard = null;
+		}
+		if (_regEpostaKeyboard != null && _regEpostaKeyboard.active)
+		{
+			reg_eposta.Text = _regEpostaKeyboard.text;
+		}
+		else
+		{
+			_regEpostaKeyboard = null;
+		}
+		if (_regSifreKeyboard != null && _regSifreKeyboard.active)
+		{
+			reg_sifre.Text = _regSifreKeyboard.text;
+		}
+		else
+		{
+			_regSifreKeyboard = null;
 		}
 	}
 
 	private void btn_girisYap_click(object sender, MouseEventArgs e)
 	{
-		if (!(btn_girisYap.StyleName == "btn main sel"))
+		if (btn_girisYap.StyleName != "btn main sel")
 		{
 			btn_girisYap.StyleName = "btn main sel";
 			btn_kaydol.StyleName = "btn main";
@@ -133,7 +133,7 @@ public class MenuLogin : MonoBehaviour
 
 	private void btn_kaydol_click(object sender, MouseEventArgs e)
 	{
-		if (!(btn_kaydol.StyleName == "btn main sel"))
+		if (btn_kaydol.StyleName != "btn main sel")
 		{
 			btn_girisYap.StyleName = "btn main";
 			btn_kaydol.StyleName = "btn main sel";
@@ -158,16 +158,16 @@ public class MenuLogin : MonoBehaviour
 	private void btn_giris_click(object sender, MouseEventArgs e)
 	{
 		Server.Initialize(log_eposta.Text, log_eposta.Text);
-		string text = log_eposta.Text.ToLower().Trim();
-		string text2 = log_sifre.Text;
-		if (text.Length > 5 && text2.Length > 5)
+		string email = log_eposta.Text.ToLower().Trim();
+		string password = log_sifre.Text;
+		if (email.Length > 5 && password.Length > 5)
 		{
-			WWWForm wWWForm = new WWWForm();
-			wWWForm.AddField("__action", "app_login");
-			wWWForm.AddField("usc", "YOUR_APP_CODE");
-			wWWForm.AddField("eposta", text);
-			wWWForm.AddField("pwd", text2);
-			StartCoroutine(Server.Send("wsapp.ashx", wWWForm, DoLogin));
+			WWWForm form = new WWWForm();
+			form.AddField("__action", "app_login");
+			form.AddField("usc", "YOUR_APP_CODE");
+			form.AddField("eposta", email);
+			form.AddField("pwd", password);
+			StartCoroutine(Server.Send("wsapp.ashx", form, DoLogin));
 		}
 		else
 		{
@@ -181,52 +181,52 @@ public class MenuLogin : MonoBehaviour
 
 	private void log_eposta_enter(object sender, Vector2 e)
 	{
-		BitControl bitControl = sender as BitControl;
-		if (bitControl.Text == "eposta")
+		BitControl input = sender as BitControl;
+		if (input.Text == "eposta")
 		{
-			bitControl.Text = string.Empty;
+			input.Text = string.Empty;
 		}
-		_keyboard1 = TouchScreenKeyboard.Open(bitControl.Text);
+		_logEpostaKeyboard = TouchScreenKeyboard.Open(input.Text);
 	}
 
 	private void log_sifre_enter(object sender, Vector2 e)
 	{
-		BitControl bitControl = sender as BitControl;
-		if (bitControl.Text == "00000")
+		BitControl input = sender as BitControl;
+		if (input.Text == "00000")
 		{
-			bitControl.Text = string.Empty;
+			input.Text = string.Empty;
 		}
-		_keyboard2 = TouchScreenKeyboard.Open(string.Empty);
+		_logSifreKeyboard = TouchScreenKeyboard.Open(string.Empty);
 	}
 
 	private void reg_isim_enter(object sender, Vector2 e)
 	{
-		BitControl bitControl = sender as BitControl;
-		if (bitControl.Text == "isim")
+		BitControl input = sender as BitControl;
+		if (input.Text == "isim")
 		{
-			bitControl.Text = string.Empty;
+			input.Text = string.Empty;
 		}
-		_keyboard3 = TouchScreenKeyboard.Open(bitControl.Text);
+		_regIsimKeyboard = TouchScreenKeyboard.Open(input.Text);
 	}
 
 	private void reg_eposta_enter(object sender, Vector2 e)
 	{
-		BitControl bitControl = sender as BitControl;
-		if (bitControl.Text == "eposta")
+		BitControl input = sender as BitControl;
+		if (input.Text == "eposta")
 		{
-			bitControl.Text = string.Empty;
+			input.Text = string.Empty;
 		}
-		_keyboard4 = TouchScreenKeyboard.Open(bitControl.Text);
+		_regEpostaKeyboard = TouchScreenKeyboard.Open(input.Text);
 	}
 
 	private void reg_sifre_enter(object sender, Vector2 e)
 	{
-		BitControl bitControl = sender as BitControl;
-		if (bitControl.Text == "sifre")
+		BitControl input = sender as BitControl;
+		if (input.Text == "sifre")
 		{
-			bitControl.Text = string.Empty;
+			input.Text = string.Empty;
 		}
-		_keyboard5 = TouchScreenKeyboard.Open(string.Empty);
+		_regSifreKeyboard = TouchScreenKeyboard.Open(string.Empty);
 	}
 
 	private void DoLogin(WWW www)
@@ -235,7 +235,7 @@ public class MenuLogin : MonoBehaviour
 		{
 			DoError("Bağlantı hatası! " + System.Environment.NewLine + "İnternet bağlantınızı kontrol edip tekrar deneyiniz.");
 		}
-		else if (!(www.text != string.Empty) || !(www.text != "error"))
+		else if (www.text == string.Empty || www.text == "error")
 		{
 			log_sifre.Text = string.Empty;
 			DoError("Hatalı giriş! Şifrenizi unuttuysanız talep ediniz.");
