@@ -4,10 +4,6 @@ public class EventMenu : BaseGUIMenu
 {
 	public static EventMenu current;
 
-	public EventMenu()
-	{
-	}
-
 	protected override void OnAwake()
 	{
 		current = this;

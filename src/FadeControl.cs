@@ -25,15 +25,15 @@ public class FadeControl : MonoBehaviour
 	{
 		if (_anime)
 		{
-			float num = _control.Color.a + speed * (float)_direction;
-			SetAlpha(num);
+			float alpha = _control.Color.a + speed * _direction;
+			SetAlpha(alpha);
 			if (_direction == 1)
 			{
-				_anime = num < maxAlpha;
+				_anime = alpha < maxAlpha;
 			}
 			else
 			{
-				_anime = num > minAlpha;
+				_anime = alpha > minAlpha;
 			}
 			if (!_anime && _callBack != null)
 			{

@@ -48,7 +48,7 @@ public class Menu_SezonSonu : BaseGUIMenu
 		if (isFirstShow) {
 			foreach (BitControl glare in glares) {
 				glare.Data = glare.Location.Position;
-				glare.Parent = (BitControl) window;
+				glare.Parent = window;
 			}
 		}
 

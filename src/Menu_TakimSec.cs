@@ -30,8 +30,8 @@ public class Menu_TakimSec : BaseGUIMenu
 
 	protected override void OnStart()
 	{
-		btn_n.MouseClick += new MouseClickEventHandler (Btn_n1_MouseClick);
-		btn_b.MouseClick += new MouseClickEventHandler (Btn_b1_MouseClick);
+		btn_n.MouseClick += new MouseClickEventHandler (Btn_n_MouseClick);
+		btn_b.MouseClick += new MouseClickEventHandler (Btn_b_MouseClick);
 
 
 		grid.RowMouseClick = new MouseClickEventHandler (Row_MouseClick);
@@ -56,7 +56,7 @@ public class Menu_TakimSec : BaseGUIMenu
 	}
 
 
-	private void Btn_n1_MouseClick(object sender, MouseEventArgs e)
+	private void Btn_n_MouseClick(object sender, MouseEventArgs e)
 	{
 		_start += _limit;
 
@@ -69,7 +69,7 @@ public class Menu_TakimSec : BaseGUIMenu
 
 
 
-	private void Btn_b1_MouseClick(object sender, MouseEventArgs e)
+	private void Btn_b_MouseClick(object sender, MouseEventArgs e)
 	{
 		_start -= _limit;
 

@@ -86,7 +86,7 @@ public class Menu_Taktik : BaseGUIMenu
 	private void Row_MouseClick(object sender, MouseEventArgs e)
 	{
 		GridRow row = sender as GridRow;
-		Formation oldFormation = (Formation) row.intValue ("key");
+		Formation formation = (Formation) row.intValue ("key");
 
 		if (_selRow != null) {
 			_selRow.control.SetColor (Trans.MakeColor (60, 80, 60));
@@ -96,8 +96,8 @@ public class Menu_Taktik : BaseGUIMenu
 		_selRow.control.SetColor (Trans.MakeColor (70, 170, 000));
 
 
-		if (oldFormation != Tactics.current.activeFormation) {
-			Tactics.SelectFormation (oldFormation, true);
+		if (formation != Tactics.current.activeFormation) {
+			Tactics.SelectFormation (formation, true);
 			Tactics.Save ();
 			Menu_Oyuncular.current.LoadPlayers (GridAnim.none);
 		}

@@ -260,12 +260,12 @@ public class Menu_Turnuva : BaseGUIMenu
 	private void CheckTournamentStatus()
 	{
 		GroupManager group = League.GetGroup (League.phase, User.team);
-		int num = group.GetTeamStats (User.team.id).num;
+		int rank = group.GetTeamStats (User.team.id).num;
 
 		if (group.isCompleted) {
 
 			if (group.phase == Phase.playoff1 || group.phase == Phase.playoff2) {
-				if (num > 1) {
+				if (rank > 1) {
 					League.eliminated = true;
 				} else if (group.phase == Phase.playoff1) {
 					League.phase = Phase.playoff2;
@@ -273,7 +273,7 @@ public class Menu_Turnuva : BaseGUIMenu
 					Menu_Raundlar.current.ShowOrgPanel ();
 				}				
 
-			} else if ((group.phase == Phase.groups && num < 3) || num < 2)  {
+			} else if ((group.phase == Phase.groups && rank < 3) || rank < 2)  {
 				if (League.IsOrg("CA16") && group.phase == Phase.groups) {
 					League.phase = Phase.quarterFinals;
 				} else {
@@ -293,10 +293,10 @@ public class Menu_Turnuva : BaseGUIMenu
 
 
 
-	private DataTeam GetStatsTeam(GroupManager group, int num)
+	private DataTeam GetStatsTeam(GroupManager group, int rank)
 	{
 		foreach (DataMatchStats stats in group.stats) {
-			if (stats.num == num) {
+			if (stats.num == rank) {
 				return stats.team;
 			}
 		}

@@ -38,7 +38,7 @@ public class Menu_TurnuvaBaslat : BaseGUIMenu
 		}
 		foreach(var itm in gridGroups)
 		{
-			itm.NewRowAdded = new NewRowAddedEventHandler(NewRowAdded2);
+			itm.NewRowAdded = new NewRowAddedEventHandler(NewGroupRowAdded);
 		}
 	}
 	
@@ -195,7 +195,7 @@ public class Menu_TurnuvaBaslat : BaseGUIMenu
 		}
 	}
 	
-	void NewRowAdded2(object sender, GridRow row)
+	void NewGroupRowAdded(object sender, GridRow row)
 	{
 		DataTeam itm = row.items["team"] as DataTeam;
 		
