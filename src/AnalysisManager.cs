@@ -59,7 +59,7 @@ public class AnalysisManager
             dist2 += Vector2.Distance(_points2[j].coord, _points2[j + 1].coord);
         }
 
-        return System.Math.Round((double)(dist1 + dist2));
+        return System.Math.Round(dist1 + dist2);
     }
 
     public double GetDribbleTime()
@@ -78,7 +78,7 @@ public class AnalysisManager
                 time2 += _frameRate;
         }
 
-        return System.Math.Round((double)(time1 + time2));
+        return System.Math.Round(time1 + time2);
     }
 
     public List<Vector2> GetPoints(PointState state, int period)

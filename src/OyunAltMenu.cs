@@ -4,10 +4,6 @@ public class OyunAltMenu : BaseGUIMenu
 {
 	public static OyunAltMenu current;
 
-	public OyunAltMenu()
-	{
-	}
-
 	protected override void OnAwake()
 	{
 		current = this;

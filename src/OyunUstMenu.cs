@@ -74,6 +74,6 @@ public class OyunUstMenu : BaseGUIMenu
     public void mypause()
     {
         using AndroidJavaClass javaClass = new AndroidJavaClass("com.football.worldcup.Russian");
-        javaClass.CallStatic("rusInter", new object[0]);
+        javaClass.CallStatic("rusInter");
     }
 }

@@ -26,7 +26,7 @@ public class ViewerController : MonoBehaviour
     [HideInInspector]
     public BaseTeam awayTeam;
 
-    float _lastPlayTime1 = 0f;
+    float _lastShotPlayTime = 0f;
 
     public bool isPlaying(AudioClip clip)
     {
@@ -69,9 +69,9 @@ public class ViewerController : MonoBehaviour
         // The shot clip plays at most once every 15 seconds, and only for a loose goal shot that
         // is faster than 15, lower than 4 and within 8 of the goal centre of the owner's rival
         // zone. A shot 20 s after the last clip qualifies; one 10 s after does not.
-        if (Time.time - _lastPlayTime1 > 15f && ball.shotInf.lastShotType == ShotType.goalShot && ball.isUnowned && speed > 15f && ball.height < 4f && ball.Distance(ball.owner.rivalZone.goalCentre) < 8f)
+        if (Time.time - _lastShotPlayTime > 15f && ball.shotInf.lastShotType == ShotType.goalShot && ball.isUnowned && speed > 15f && ball.height < 4f && ball.Distance(ball.owner.rivalZone.goalCentre) < 8f)
         {
-            _lastPlayTime1 = Time.time;
+            _lastShotPlayTime = Time.time;
             GetComponent<AudioSource>().clip = effectiveShot;
             GetComponent<AudioSource>().loop = false;
             GetComponent<AudioSource>().Play();

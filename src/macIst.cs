@@ -10,10 +10,6 @@ public class MacIst : BaseGUIMenu
 
 	public GridController grid_t2_goals;
 
-	public MacIst()
-	{
-	}
-
 	protected override void OnAwake()
 	{
 		current = this;
@@ -43,52 +39,52 @@ public class MacIst : BaseGUIMenu
 	private void UpdateGoals()
 	{
 		DataTable dataTable = new DataTable();
-		foreach (BasePlayer goal_player in Game.homeTeam.stats.goal_players)
+		foreach (BasePlayer player in Game.homeTeam.stats.goal_players)
 		{
-			dataTable.AddKeyRow(goal_player.data.per.surname.ToUpper(), goal_player.GetGoals());
+			dataTable.AddKeyRow(player.data.per.surname.ToUpper(), player.GetGoals());
 		}
 		grid_t1_goals.BindTable(dataTable);
 		dataTable.rows.Clear();
-		foreach (BasePlayer goal_player2 in Game.awayTeam.stats.goal_players)
+		foreach (BasePlayer player in Game.awayTeam.stats.goal_players)
 		{
-			dataTable.AddKeyRow(goal_player2.data.per.surname.ToUpper(), goal_player2.GetGoals());
+			dataTable.AddKeyRow(player.data.per.surname.ToUpper(), player.GetGoals());
 		}
 		grid_t2_goals.BindTable(dataTable);
 	}
 
 	private void UpdateMatchStats()
 	{
-		TeamStats stats = Game.homeTeam.stats;
-		TeamStats stats2 = Game.awayTeam.stats;
+		TeamStats homeStats = Game.homeTeam.stats;
+		TeamStats awayStats = Game.awayTeam.stats;
 		DataTable dataTable = new DataTable();
-		CalcBallRate(stats, stats2);
-		dataTable.AddKeyRow("POSSESSION", "%" + stats.ballRate, "%" + stats2.ballRate);
-		dataTable.AddKeyRow("RIVAL FIELD", "%" + stats.rivalZoneBallRate, "%" + stats2.rivalZoneBallRate);
-		dataTable.AddKeyRow("OUR FIELD", "%" + stats.ourZoneBallRate, "%" + stats2.ourZoneBallRate);
-		dataTable.AddKeyRow("SHOTS", stats.shot + "/" + stats.validShot, stats2.shot + "/" + stats2.validShot);
-		dataTable.AddKeyRow("PASSES", stats.pass + "/" + stats.validPass, stats2.pass + "/" + stats2.validPass);
-		dataTable.AddKeyRow("CORNERS", stats.corner, stats2.corner);
-		dataTable.AddKeyRow("FREEKICK", stats.freekick, stats2.freekick);
-		dataTable.AddKeyRow("OFFSIDES", stats.offside, stats2.offside);
-		dataTable.AddKeyRow("STEALS", stats.ballSteal, stats2.ballSteal);
-		dataTable.AddKeyRow("LOSSES", stats.ballLose, stats2.ballLose);
-		dataTable.AddKeyRow("FOULS", stats.foul, stats2.foul);
-		dataTable.AddKeyRow("YELLOW CARDS", stats.ycard, stats2.ycard);
-		dataTable.AddKeyRow("RED CARDS", stats.rcard, stats2.rcard);
+		CalcBallRate(homeStats, awayStats);
+		dataTable.AddKeyRow("POSSESSION", "%" + homeStats.ballRate, "%" + awayStats.ballRate);
+		dataTable.AddKeyRow("RIVAL FIELD", "%" + homeStats.rivalZoneBallRate, "%" + awayStats.rivalZoneBallRate);
+		dataTable.AddKeyRow("OUR FIELD", "%" + homeStats.ourZoneBallRate, "%" + awayStats.ourZoneBallRate);
+		dataTable.AddKeyRow("SHOTS", homeStats.shot + "/" + homeStats.validShot, awayStats.shot + "/" + awayStats.validShot);
+		dataTable.AddKeyRow("PASSES", homeStats.pass + "/" + homeStats.validPass, awayStats.pass + "/" + awayStats.validPass);
+		dataTable.AddKeyRow("CORNERS", homeStats.corner, awayStats.corner);
+		dataTable.AddKeyRow("FREEKICK", homeStats.freekick, awayStats.freekick);
+		dataTable.AddKeyRow("OFFSIDES", homeStats.offside, awayStats.offside);
+		dataTable.AddKeyRow("STEALS", homeStats.ballSteal, awayStats.ballSteal);
+		dataTable.AddKeyRow("LOSSES", homeStats.ballLose, awayStats.ballLose);
+		dataTable.AddKeyRow("FOULS", homeStats.foul, awayStats.foul);
+		dataTable.AddKeyRow("YELLOW CARDS", homeStats.ycard, awayStats.ycard);
+		dataTable.AddKeyRow("RED CARDS", homeStats.rcard, awayStats.rcard);
 		grid_mac_ist.BindTable(dataTable);
 	}
 
 	private void CalcBallRate(TeamStats homeStats, TeamStats awayStats)
 	{
-		float num = homeStats.ourZoneTime + homeStats.rivalZoneTime + awayStats.ourZoneTime + awayStats.rivalZoneTime;
-		if (!(num < 1f))
+		float totalTime = homeStats.ourZoneTime + homeStats.rivalZoneTime + awayStats.ourZoneTime + awayStats.rivalZoneTime;
+		if (!(totalTime < 1f))
 		{
-			homeStats.ourZoneBallRate = (int)Mathf.Round(homeStats.ourZoneTime * 100f / num);
-			homeStats.rivalZoneBallRate = (int)Mathf.Round(homeStats.rivalZoneTime * 100f / num);
-			homeStats.ballRate = (int)Mathf.Round((homeStats.ourZoneTime + homeStats.rivalZoneTime) * 100f / num);
-			awayStats.ourZoneBallRate = (int)Mathf.Round(awayStats.ourZoneTime * 100f / num);
-			awayStats.rivalZoneBallRate = (int)Mathf.Round(awayStats.rivalZoneTime * 100f / num);
-			awayStats.ballRate = (int)Mathf.Round((awayStats.ourZoneTime + awayStats.rivalZoneTime) * 100f / num);
+			homeStats.ourZoneBallRate = (int)Mathf.Round(homeStats.ourZoneTime * 100f / totalTime);
+			homeStats.rivalZoneBallRate = (int)Mathf.Round(homeStats.rivalZoneTime * 100f / totalTime);
+			homeStats.ballRate = (int)Mathf.Round((homeStats.ourZoneTime + homeStats.rivalZoneTime) * 100f / totalTime);
+			awayStats.ourZoneBallRate = (int)Mathf.Round(awayStats.ourZoneTime * 100f / totalTime);
+			awayStats.rivalZoneBallRate = (int)Mathf.Round(awayStats.rivalZoneTime * 100f / totalTime);
+			awayStats.ballRate = (int)Mathf.Round((awayStats.ourZoneTime + awayStats.rivalZoneTime) * 100f / totalTime);
 		}
 	}
 }

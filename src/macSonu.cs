@@ -26,8 +26,8 @@ public class MacSonu : BaseGUIMenu
 	protected override void OnStart()
 	{
 		bar.Visible = false;
-		btn_next.MouseClick += (Devam_Click);
-		btn_sum.MouseClick += (Ozet_Click);
+		btn_next.MouseClick += Devam_Click;
+		btn_sum.MouseClick += Ozet_Click;
 		AddClick("btn_ozet", Ozet_Click);
 		AddClick("btn_macIst", MacIst_Click);
 		AddClick("btn_oyuncuIst", OyuncuIst_Click);
@@ -46,12 +46,12 @@ public class MacSonu : BaseGUIMenu
 		OyunUstMenu.current.Close();
 		OyunAltMenu.current.Close();
 		UIController.current.SetMobileUIVisibility(false);
-		string text = string.Empty;
-		string s = string.Empty;
+		string status = string.Empty;
+		string nextText = string.Empty;
 		if (Game.system.state == GameState.HalfTime)
 		{
-			text = "HALF TIME";
-			s = "SECOND HALF";
+			status = "HALF TIME";
+			nextText = "SECOND HALF";
 			_showTime = UnityEngine.Time.time;
 			if (!_summaryActive)
 			{
@@ -61,17 +61,17 @@ public class MacSonu : BaseGUIMenu
 		else if (Game.system.state == GameState.ExtraTime)
 		{
 			myVideo();
-			text = "FULL TIME";
-			s = "EXTRA TIME";
+			status = "FULL TIME";
+			nextText = "EXTRA TIME";
 		}
 		else if (Game.system.state == GameState.FullTime)
 		{
 			myVideo();
-			text = "FULL TIME";
-			s = "NEXT";
+			status = "FULL TIME";
+			nextText = "NEXT";
 		}
-		GetControl("mac_durum").Text = text;
-		control.FindControl("btn next").FindControl("text").Text = s;
+		GetControl("mac_durum").Text = status;
+		control.FindControl("btn next").FindControl("text").Text = nextText;
 		MacIst.current.UpdateData();
 		OyuncuAnaliz.current.UpdateData();
 		_summaryActive = false;
@@ -181,13 +181,13 @@ public class MacSonu : BaseGUIMenu
 
 	public void myVideo()
 	{
-		using AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.football.worldcup.Russian");
-		androidJavaClass.CallStatic("rusVideo");
+		using AndroidJavaClass javaClass = new AndroidJavaClass("com.football.worldcup.Russian");
+		javaClass.CallStatic("rusVideo");
 	}
 
 	public void mypause()
 	{
-		using AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.football.worldcup.Russian");
-		androidJavaClass.CallStatic("rusInter");
+		using AndroidJavaClass javaClass = new AndroidJavaClass("com.football.worldcup.Russian");
+		javaClass.CallStatic("rusInter");
 	}
 }
