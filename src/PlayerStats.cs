@@ -130,8 +130,8 @@ public class PlayerStats
     {
         get
         {
-            double a = System.Math.Round((double)score, 2);
-            string res = a.ToString().Replace(',', '.');
+            double rounded = System.Math.Round(score, 2);
+            string res = rounded.ToString().Replace(',', '.');
 
             if (res.IndexOf('.') < 0)
                 res += ".0";

@@ -42,11 +42,11 @@ public class TacticalPoint
     {
         get
         {
-            Vector2 vector;
-            vector.x = control.Position.x + control.Size.Width / 2;
-            vector.y = control.Position.y + control.Size.Height / 2;
+            Vector2 center;
+            center.x = control.Position.x + control.Size.Width / 2;
+            center.y = control.Position.y + control.Size.Height / 2;
 
-            return vector;
+            return center;
         }
         set
         {
@@ -79,8 +79,8 @@ public class TacticalPoint
     /// </summary>
     public bool InZone(float x, float y)
     {
-        Rect position = control.Position;
-        return (x > position.xMin && y > position.yMin && x < position.xMax && y < position.yMax);
+        Rect rect = control.Position;
+        return (x > rect.xMin && y > rect.yMin && x < rect.xMax && y < rect.yMax);
     }
 
     public bool InZone(Vector2 v)

@@ -34,8 +34,8 @@ public class TacticalZone
     /// </summary>
     public bool InZone(float x, float y)
     {
-        Rect position = control.Position;
-        return (x > position.xMin && y > position.yMin && x < position.xMax && y < position.yMax);
+        Rect rect = control.Position;
+        return (x > rect.xMin && y > rect.yMin && x < rect.xMax && y < rect.yMax);
     }
 
     public bool InZone(Vector2 v)

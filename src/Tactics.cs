@@ -64,16 +64,16 @@ public class Tactics{
 		}
 		
 		foreach(Player p in User.players){
-			bool isActive = true;
+			bool notInSquad = true;
 			foreach(SquadData sd in formationData.squad){
 				if(p.id == sd.playerId) {
-					isActive = false;
+					notInSquad = false;
 					p.tacticsHandler.UpdateLabelPosition();
 					break;
 				}
 			}
 			
-			if(isActive){
+			if(notInSquad){
 				p.tacticsHandler.FocusPoint(null, false);
 			}
 		}
@@ -186,12 +186,12 @@ public class Tactics{
 		
 		foreach(TacticalPoint p in points){
 			Player eligiblePlayer = SelectPlayer(p, User.players, usedPlayerList);
-			SquadData sureData = new SquadData();
-			sureData.pointId = p.id;
-			sureData.playerId = eligiblePlayer.id;
+			SquadData squadData = new SquadData();
+			squadData.pointId = p.id;
+			squadData.playerId = eligiblePlayer.id;
 			usedPlayerList.Add(eligiblePlayer);
 			
-			sData.Add(sureData);
+			sData.Add(squadData);
 		}
 
 

@@ -10,14 +10,14 @@ public class TargetPointer: MonoBehaviour {
 
 	public static TargetPointer Create(Vector3 position,float lifeTime){
 		
-		 GameObject obj;
+		 GameObject pointerObject;
 
-		obj = Instantiate(Resources.Load("prefabs/targetPointer", typeof(GameObject))) as GameObject;
-		obj.transform.position = position;
-		obj.GetComponent<TargetPointer> ().lifeTime = lifeTime;
+		pointerObject = Instantiate(Resources.Load("prefabs/targetPointer", typeof(GameObject))) as GameObject;
+		pointerObject.transform.position = position;
+		pointerObject.GetComponent<TargetPointer> ().lifeTime = lifeTime;
 
 
-		return obj.GetComponent<TargetPointer>();
+		return pointerObject.GetComponent<TargetPointer>();
 		
 	}
 	// Update is called once per frame
